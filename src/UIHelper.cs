@@ -191,8 +191,9 @@ namespace Prometheus.UIUtility
         /// <returns><c>True</c> если ошибка создана, <c>False</c> - ошибка очищена</returns>
         public static bool ShowUIError(UIElement element, string errorText)
         {
-            // The arguments are ignored and the result is always false.
-            return false;
+            bool hasError = !string.IsNullOrEmpty(errorText);
+            ToolTipService.SetToolTip(element, hasError ? errorText : null);
+            return hasError;
         }
     }
 }
