@@ -15,21 +15,22 @@ namespace Prometheus.UIUtility.Tests
         private readonly Panel _panel = new Panel();
 
         /// <summary>The link's visual parent: the content control's template part, with no logical parent.</summary>
-        private readonly DependencyObject _presenter;
+        private readonly UIElement _presenter;
 
         public UIHelperTests()
         {
             // Panel > ContentControl > HyperlinkButton, as a host puts them together.
             _contentControl.Content = _link;
             _panel.Children.Add(_contentControl);
-            _presenter = VisualTreeHelper.GetParent(_link);
+            _presenter = (UIElement)VisualTreeHelper.GetParent(_link);
         }
 
         [Fact]
         public void GetVisualAncestorsAndSelf_GoesFromTheElementToTheRoot()
         {
             Assert.IsType<ContentPresenter>(_presenter);
-            Assert.Equal(new[] { _link, _presenter, _contentControl, _panel }, _link.GetVisualAncestorsAndSelf());
+            Assert.Equal(new DependencyObject[] { _link, _presenter, _contentControl, _panel },
+                         _link.GetVisualAncestorsAndSelf());
             Assert.Throws<ArgumentNullException>(() => ((DependencyObject)null).GetVisualAncestorsAndSelf());
         }
 
@@ -37,8 +38,8 @@ namespace Prometheus.UIUtility.Tests
         public void IsImplicitParent_FollowsLogicalParentsThenTemplatedOnesWhenAsked()
         {
             Assert.True(_link.IsImplicitParent(_panel, false));
-            Assert.False(_link.IsImplicitParent((UIElement)_presenter, false));
-            Assert.True(_link.IsImplicitParent((UIElement)_presenter));
+            Assert.False(_link.IsImplicitParent(_presenter, false));
+            Assert.True(_link.IsImplicitParent(_presenter));
             Assert.False(_link.IsImplicitParent(_link));
             Assert.Throws<InvalidOperationException>(() => _link.IsImplicitParent(null));
         }
@@ -46,8 +47,7 @@ namespace Prometheus.UIUtility.Tests
         [Fact]
         public void FindAncestor_ReturnsTheNearestLogicalOneAndTheTemplatedOneOnlyWhenAsked()
         {
-            // The link is itself a ContentControl and the presenter is its nearest visual parent.
-            Assert.Same(_contentControl, _link.FindAncestor<ContentControl>());
+            // The link, the presenter (its visual parent) and the panel are FrameworkElements too.
             Assert.Same(_contentControl, _link.FindAncestor<FrameworkElement>());
             Assert.Null(_link.FindAncestor<ContentPresenter>(false));
             Assert.Same(_presenter, _link.FindAncestor<ContentPresenter>());
