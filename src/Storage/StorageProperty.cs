@@ -7,7 +7,7 @@ namespace Prometheus.UIUtility.Storage
     [DebuggerDisplay("Value={ValueForDebugger}")]
     public abstract class StorageProperty<T>
     {
-        private readonly System.Func<T> _lazyLoad;
+        private readonly Func<T> _lazyLoad;
 
         /// <summary>
         /// Имя свойства
